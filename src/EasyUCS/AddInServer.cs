@@ -25,6 +25,34 @@ namespace EasyUCS
         RibbonPanel m_LORVARAWorkFeaturesRibbonPanel;
 		RibbonPanel m_LORVARAGeneralRibbonPanel;
 
+		public void Activate(Inventor.ApplicationAddInSite addInSiteObject, bool firstTime)
+		{
+			try
+			{
+				globals.g_inventorApplication = addInSiteObject.Application;
+
+				// The button is created before the ribbon, which adds it to the Work Features panel.
+				m_addEasyUCSButton = new AddEasyUCSButton("EZ UCS", "Autodesk:EasyUCS:AddEasyUCSButton", CommandTypesEnum.kShapeEditCmdType, globals.AddInClientID(),
+					"Adds a UCS from an origin work point and two perpendicular work planes", "EZ UCS", ButtonDisplayEnum.kAlwaysDisplayText);
+
+				// Hook Inventor Ui Events.
+				m_userInterfaceEvents = globals.g_inventorApplication.UserInterfaceManager.UserInterfaceEvents;
+				UserInterfaceEventsSink_OnResetCommandBarsEventDelegate = new UserInterfaceEventsSink_OnResetCommandBarsEventHandler(UserInterfaceEvents_OnResetCommandBars);
+				m_userInterfaceEvents.OnResetCommandBars += UserInterfaceEventsSink_OnResetCommandBarsEventDelegate;
+				UserInterfaceEventsSink_OnResetEnvironmentsEventDelegate = new UserInterfaceEventsSink_OnResetEnvironmentsEventHandler(UserInterfaceEvents_OnResetEnvironments);
+				m_userInterfaceEvents.OnResetEnvironments += UserInterfaceEventsSink_OnResetEnvironmentsEventDelegate;
+				UserInterfaceEventsSink_OnResetRibbonInterfaceEventDelegate = new UserInterfaceEventsSink_OnResetRibbonInterfaceEventHandler(UserInterfaceEvents_OnResetRibbonInterface);
+				m_userInterfaceEvents.OnResetRibbonInterface += UserInterfaceEventsSink_OnResetRibbonInterfaceEventDelegate;
+
+				// Build the tab, the panel and the button.
+				UserInterfaceEvents_OnResetRibbonInterface(null);
+			}
+			catch (Exception e)
+			{
+				System.Windows.Forms.MessageBox.Show(e.ToString());
+			}
+		}
+
 		public void Deactivate()
 		{
 			try
@@ -32,8 +60,10 @@ namespace EasyUCS
 				// Remove Inventor Ui Events.                
 				m_userInterfaceEvents.OnResetCommandBars -= UserInterfaceEventsSink_OnResetCommandBarsEventDelegate;
                 m_userInterfaceEvents.OnResetEnvironments -= UserInterfaceEventsSink_OnResetEnvironmentsEventDelegate;
+				m_userInterfaceEvents.OnResetRibbonInterface -= UserInterfaceEventsSink_OnResetRibbonInterfaceEventDelegate;
 				UserInterfaceEventsSink_OnResetCommandBarsEventDelegate = null;
                 UserInterfaceEventsSink_OnResetEnvironmentsEventDelegate = null;
+				UserInterfaceEventsSink_OnResetRibbonInterfaceEventDelegate = null;
 				m_userInterfaceEvents = null;
 
                 // Only the Work Features panel is deleted here. The tab and the general panel are

@@ -73,7 +73,28 @@ namespace EasyUCS
 
         #endregion
 
+        #region Constructors
 
+        public Button(string displayName, string internalName, CommandTypesEnum commandType, string clientId,
+            string description, string tooltip, Icon standardIcon, Icon largeIcon, ButtonDisplayEnum buttonDisplayType)
+        {
+            IPictureDisp standardIconIPictureDisp = ImageConverter.ConvertIconToIPictureDisp(standardIcon);
+            IPictureDisp largeIconIPictureDisp = ImageConverter.ConvertIconToIPictureDisp(largeIcon);
+
+            m_buttonDefinition = InventorApplication.CommandManager.ControlDefinitions.AddButtonDefinition(displayName, internalName, commandType, clientId,
+                description, tooltip, standardIconIPictureDisp, largeIconIPictureDisp, buttonDisplayType);
+
+            ButtonDefinition_OnExecuteEventDelegate = new ButtonDefinitionSink_OnExecuteEventHandler(ButtonDefinition_OnExecute);
+            m_buttonDefinition.OnExecute += ButtonDefinition_OnExecuteEventDelegate;
+        }
+
+        public Button(string displayName, string internalName, CommandTypesEnum commandType, string clientId,
+            string description, string tooltip, ButtonDisplayEnum buttonDisplayType)
+            : this(displayName, internalName, commandType, clientId, description, tooltip, null, null, buttonDisplayType)
+        {
+        }
+
+        #endregion
 
 		protected abstract void ButtonDefinition_OnExecute(Inventor.NameValueMap context);
 
