@@ -68,7 +68,7 @@ namespace Inventor
 
         public HighlightSet CreateHighlightSet()
         {
-            var highlightSet = new HighlightSet();
+            var highlightSet = new HighlightSet(HighlightSets);
             HighlightSets.Add(highlightSet);
             return highlightSet;
         }
@@ -211,7 +211,20 @@ namespace Inventor
 
     public class HighlightSet : List<object>
     {
+        private readonly List<HighlightSet> documentHighlightSets;
+
+        internal HighlightSet(List<HighlightSet> documentHighlightSets)
+        {
+            this.documentHighlightSets = documentHighlightSets;
+        }
+
         public Color Color { get; set; }
+
+        /// <summary>Removes the set, and with it its highlighting, from its document.</summary>
+        public void Delete()
+        {
+            documentHighlightSets.Remove(this);
+        }
 
         public void AddItem(object item)
         {

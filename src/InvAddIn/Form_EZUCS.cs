@@ -478,13 +478,13 @@ namespace InvAddIn
           // ---- This line adds a marker attribute to the new UCS.
           AddInsertionObjectAttribute(newUCS, asmDef.UserCoordinateSystems.Count);
 
-          // Clears the highlights before Close. FormClosing checks for null and skips them
+          // Deletes the highlight sets before Close. FormClosing checks for null and skips them
           // afterwards.
           if (m_selSet != null)
-              m_selSet.Clear();
+              m_selSet.Delete();
           m_selSet = null;
           if (m_XselSet != null)
-              m_XselSet.Clear();
+              m_XselSet.Delete();
           m_XselSet = null;
           Close();
       }//end method definition
@@ -493,10 +493,10 @@ namespace InvAddIn
         private void Form_EZUCS_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (m_selSet != null)
-                m_selSet.Clear();
+                m_selSet.Delete();
             m_selSet = null;
             if (m_XselSet != null)
-                m_XselSet.Clear();
+                m_XselSet.Delete();
             m_XselSet = null;
             // Ends any Pick that is still running, so closing the dialog does not leave Inventor
             // waiting for a selection.
