@@ -80,8 +80,8 @@ namespace EasyUCS
 				// Force a garbage collection to ensure all objects are released.
 				// The finalize methods of the wrapped objects will release
 				// the Inventor objects.
-				System.GC.WaitForPendingFinalizers();
 				System.GC.Collect();
+				System.GC.WaitForPendingFinalizers();
 			}
 			catch(Exception e)
 			{
