@@ -451,10 +451,10 @@ namespace InvAddIn
           Inventor.Matrix matFromPartComp;
           matFromPartComp = tg.CreateMatrix();
 
-          Inventor.UnitVector normYcrossX;
+          Inventor.UnitVector normXcrossY;
           // The Z axis is X cross Y. Because X and Y passed the 0.001 perpendicularity test, the
           // result is close to unit length and right-handed.
-          normYcrossX = normX.CrossProduct(normY);
+          normXcrossY = normX.CrossProduct(normY);
 
           Inventor.Matrix locMatrix;
           locMatrix = tg.CreateMatrix();
@@ -463,7 +463,7 @@ namespace InvAddIn
           Inventor.Vector Zvector;
           Xvector = tg.CreateVector(normX.X, normX.Y, normX.Z);
           Yvector = tg.CreateVector(normY.X, normY.Y, normY.Z);
-          Zvector = tg.CreateVector(normYcrossX.X, normYcrossX.Y, normYcrossX.Z);
+          Zvector = tg.CreateVector(normXcrossY.X, normXcrossY.Y, normXcrossY.Z);
           locMatrix.SetCoordinateSystem(origin, Xvector, Yvector, Zvector);
           // matFromPartComp starts as identity, so this multiply leaves it equal to locMatrix.
           matFromPartComp.TransformBy(locMatrix);
