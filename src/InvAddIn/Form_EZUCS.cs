@@ -103,13 +103,13 @@ namespace InvAddIn
             buttonYaxis.ImageIndex = 0;
             buttonCreate.Enabled = false;
             Shown += new System.EventHandler(Form_EZUCS_Shown);
-            //------------------------------------------------------- MainForm_HelpButtonClicked --
+            //------------------------------------------------------- Form_EZUCS_HelpButtonClicked --
             // Handle the help button click event
-            HelpButtonClicked += new System.ComponentModel.CancelEventHandler(MainForm_HelpButtonClicked);
+            HelpButtonClicked += new System.ComponentModel.CancelEventHandler(Form_EZUCS_HelpButtonClicked);
         }//end method defintion
 
         // This method is executed when the help button is clicked
-        private void MainForm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
+        private void Form_EZUCS_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Setting Cancel keeps the form from entering help mode and shows the About box
             // instead.
