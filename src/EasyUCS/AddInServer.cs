@@ -137,7 +137,7 @@ namespace EasyUCS
                 RibbonTabs ribbonTabs = assemblyRibbon.RibbonTabs;
 
                 // Add the Lorvara Utilities Ribbon Tab.
-                RibbonTab lorvaraUtilitiesRibbonTab = assemblyRibbon.RibbonTabs.Add("LORVARA Utilities", "id_TabLORVARAUtilities", globals.AddInClientID());
+                RibbonTab lorvaraUtilitiesRibbonTab = ribbonTabs.Add("LORVARA Utilities", "id_TabLORVARAUtilities", globals.AddInClientID());
 
 				// Get the ribbon panels.               
                 RibbonPanels ribbonPanels = lorvaraUtilitiesRibbonTab.RibbonPanels;

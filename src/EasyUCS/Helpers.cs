@@ -35,7 +35,6 @@ namespace EasyUCS
 				// The cast throws when the active document is not an assembly. The catch then
 				// shows the exception text, and no form is opened.
 				Inventor.AssemblyDocument activeDoc = (Inventor.AssemblyDocument)globals.g_inventorApplication.ActiveDocument;
-                Inventor.AttributeManager oAttMgr = activeDoc.AttributeManager;
 				
 
                 // display the form

@@ -261,7 +261,6 @@ namespace InvAddIn
                   try
                   {
                       face = (Inventor.Face)selectResult2;
-                      Inventor.SurfaceEvaluator faceEval = face.Evaluator;
                       // Evaluates the normal at parameter (0,0). A planar face has the same normal
                       // everywhere, so any parameter gives the same result.
                       param[0] = 0;
